@@ -1,0 +1,104 @@
+using UnityEngine;
+using System.Xml.Serialization;
+
+[System.Serializable]
+public class PlayerProperties : MonoBehaviour
+{
+	public PlayerFire SPlayerRotation;
+	
+	//The player setting for buttons
+	public GUISkin guiSkin;
+	
+	public GameObject GunTT;
+	public GameObject GunMachine;
+	public GameObject RL;
+	
+	//The player properties are declared below
+	public int playerAmmos;
+	public int playerArmorPower;
+	public int playerGernadesHave;
+	[System.NonSerialized] public static float playerHealth;	
+		
+	
+	
+	public virtual void Start ()
+	{	
+		playerAmmos = 30;
+		playerArmorPower = 0;
+		playerGernadesHave = 0;
+		// playerHealth is static, so this value is shared by every PlayerProperties instance.
+		playerHealth = 1000;
+
+	}
+
+	public virtual void Update ()
+	{		
+		if(Application.platform == RuntimePlatform.WindowsEditor)
+		{
+		  // The editor reads movement from FPSInputController; other platforms use the Joystick
+		  // flag instead.
+		  if (FPSInputController.isPlayerMoveActive == true)
+			{
+			    GameObject.Find("BreathAnim").animation.Play("BreathSimple");
+			    GameObject.Find("BreathAnim").animation["BreathSimple"].speed =  4;						
+			}
+			else
+			{
+			    GameObject.Find("BreathAnim").animation.Play("IdleBreath");
+			}				
+		}
+		else
+		{
+			if (Joystick.isPlayerMoveActive == true)
+			{
+				print("true");
+			    GameObject.Find("BreathAnim").animation.Play("BreathSimple");
+			    GameObject.Find("BreathAnim").animation["BreathSimple"].speed =  4;						
+			}
+			else
+			{
+				print("false");
+			    GameObject.Find("BreathAnim").animation.Play("IdleBreath");
+			}			
+		}
+	}
+	
+	public virtual void resetPlayerProperties ()
+	{
+		playerAmmos = 30;
+		playerArmorPower = 0;
+		playerGernadesHave = 0;
+		playerHealth = 1000;
+	}
+	
+	public virtual void savePlayerProperties ()
+	{		
+		print ("savePlayerProperties");
+		
+	}
+	
+	public virtual void loadPlayerProperties ()
+	{
+		// PlayerPrefs.GetInt returns 0 when the key is missing, so a first run falls to the else
+		// branch, which stores 1 as the default choice.
+		if(PlayerPrefs.GetInt("SelectedGun") == 2 )
+		{
+			// Stored gun 2 maps to SelWeapon 1 and stored gun 1 to SelWeapon 2; the numbering is
+			// inverted between preferences and PlayerFire.
+			SPlayerRotation.SelWeapon = 1;
+			GunTT.SetActive(true);
+		}
+		else if(PlayerPrefs.GetInt("SelectedGun") == 1 )
+		{
+			SPlayerRotation.SelWeapon = 2;
+            GunMachine.SetActive(true);
+		    GunTT.SetActive(false);				
+		}
+		else
+		{
+			SPlayerRotation.SelWeapon = 2;
+		    PlayerPrefs.SetInt("SelectedGun",1);
+		    PlayerPrefs.Save();		
+		}	
+	}
+}
