@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// The radar of the HUD; PlayerFire only holds it.
+public class RadarSystem : MonoBehaviour
+{
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+// The sniper enemies' script; while enemiesStop is set, PlayerFire hides the joystick and the gameplay HUD.
+public class SniperEnemyAI : MonoBehaviour
+{
+	public static bool enemiesStop = false;
+}
