@@ -236,6 +236,7 @@ public class Menu : MonoBehaviour
 				PlayerFire.level_menu = false;
 				StartCoroutine (Load ());
 				abc = 1;
+				PlayerPrefs.SetInt ("abc", abc);
 				Application.LoadLevel (1);
 		
 			}
@@ -252,6 +253,7 @@ public class Menu : MonoBehaviour
 					PlayerFire.level_menu = false;
 					StartCoroutine (Load ());
 					abc = 2;
+					PlayerPrefs.SetInt ("abc", abc);
 					Application.LoadLevel (2);
 			
 					
@@ -276,6 +278,7 @@ public class Menu : MonoBehaviour
 					PlayerFire.level_menu = false;
 					StartCoroutine (Load ());
 					abc = 3;
+					PlayerPrefs.SetInt ("abc", abc);
 					Application.LoadLevel (3);
 			
 					

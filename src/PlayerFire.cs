@@ -638,10 +638,10 @@ public class PlayerFire : MonoBehaviour {
 		
 		if(PlayerProperties.playerHealth <= 0){
 			if (score > bestScore) {
-				// The stored best becomes this run's score plus the previous stored best. A score
-				// of 80 over a stored 50 stores 130. After that, bestScore exceeds score, so later
-				// OnGUI frames while dead take the else branch.
-				bestScore = score + PlayerPrefs.GetInt ("bestScore");
+				// The stored best becomes this run's score: a score of 80 over a stored 50 stores
+				// 80. After that, bestScore equals score, so later OnGUI frames while dead take the
+				// else branch.
+				bestScore = score;
 				PlayerPrefs.SetInt ("bestScore", bestScore);
 				PlayerPrefs.Save ();
 			} else {
