@@ -32,8 +32,9 @@ namespace UnityEngine
 		public static readonly List<Drawn> drawn = new List<Drawn> ();
 		public static Action<string> output = Console.WriteLine;
 		public static bool quit;
+		// Every object of the loaded scene, children included.
+		public static readonly List<GameObject> objects = new List<GameObject> ();
 
-		internal static readonly List<GameObject> objects = new List<GameObject> ();
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour> ();
 		internal static readonly List<KeyValuePair<float, Object>> destroys = new List<KeyValuePair<float, Object>> ();
 		internal static int? pendingLevel;
