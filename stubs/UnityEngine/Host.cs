@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -95,16 +96,10 @@ namespace UnityEngine
 			Application.loadedLevel = level;
 		}
 
+		// The scripts destroy whole objects only.
 		static void Remove (Object obj)
 		{
-			GameObject go = obj as GameObject;
-			if (go == null)
-			{
-				Component component = (Component)obj;
-				component.gameObject.components.Remove (component);
-				behaviours.Remove (component as MonoBehaviour);
-				return;
-			}
+			GameObject go = (GameObject)obj;
 			go.destroyed = true;
 			go.transform.parent = null;
 			objects.Remove (go);
@@ -113,7 +108,8 @@ namespace UnityEngine
 				Remove (child.gameObject);
 		}
 
-		static List<MonoBehaviour> Live () { return behaviours.FindAll (b => b.enabled && b.gameObject.activeInHierarchy); }
+		// The behaviours of this moment, each taken only while it is still enabled and active.
+		static IEnumerable<MonoBehaviour> Live () { return behaviours.ToArray ().Where (b => b.enabled && b.gameObject.activeInHierarchy && !b.gameObject.destroyed); }
 
 		// Calls a method by name, as Unity sends its messages; an exception is logged and the frame goes on.
 		internal static void Call (MonoBehaviour behaviour, string methodName)
