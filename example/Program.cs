@@ -1,6 +1,5 @@
 // The start: loads scene 0, then runs the frames for each typed command and prints the log of those frames and what the last one drew.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
@@ -83,19 +82,9 @@ public static class Program
 	static bool Call (Type type, string methodName)
 	{
 		MonoBehaviour script = (MonoBehaviour)UnityEngine.Object.FindObjectOfType (type);
-		MethodInfo method = type.GetMethod (methodName, Type.EmptyTypes);
-		if (script == null || method == null)
+		if (script == null || type.GetMethod (methodName, BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null) == null)
 			return false;
-		try
-		{
-			IEnumerator routine = method.Invoke (script, null) as IEnumerator;
-			if (routine != null)
-				script.StartCoroutine (routine);
-		}
-		catch (TargetInvocationException e)
-		{
-			Debug.Log (e.InnerException.GetType ().Name + ": " + e.InnerException.Message + " in " + methodName);
-		}
+		Host.Call (script, methodName);
 		Run (0, null);
 		return true;
 	}

@@ -112,7 +112,7 @@ namespace UnityEngine
 		static IEnumerable<MonoBehaviour> Live () { return behaviours.ToArray ().Where (b => b.enabled && b.gameObject.activeInHierarchy && !b.gameObject.destroyed); }
 
 		// Calls a method by name, as Unity sends its messages; an exception is logged and the frame goes on.
-		internal static void Call (MonoBehaviour behaviour, string methodName)
+		public static void Call (MonoBehaviour behaviour, string methodName)
 		{
 			MethodInfo method = behaviour.GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
 			if (method != null)
