@@ -50,7 +50,7 @@ public static class Scenes
 		for (int i = 0; i < fire.level.Length; i++)
 		{
 			fire.level[i] = new GameObject ("level" + i);
-			GameObject enemy = Animated ("Enemy" + i, "Daying_on_belt", 3, "Daying_on_back", 3, "MG_Die_on_belt", 3, "Daying_lying", 3);
+			GameObject enemy = Animated ("Enemy" + i, "Daying_on_belt", 3, "MG_Die_on_belt", 3, "Daying_lying", 3);
 			enemy.tag = enemyTags[i % enemyTags.Length];
 			enemy.AddComponent<CapsuleCollider> ();
 			enemy.AddComponent<Rigidbody> ();

@@ -47,7 +47,7 @@ public class Menu : MonoBehaviour
 	public bool ShowLevel = false;
 	public static int abc = 0;
 	
-	public Menu()
+	public virtual void Awake ()
 	{
 		SW = Screen.width;
 		SH = Screen.height;
@@ -150,7 +150,7 @@ public class Menu : MonoBehaviour
 			{
 
 					//play
-					if (GUI.Button (new Rect ((SW/4 - Screen.height* 0.35f)/2, Screen.height * 0.55f, Screen.height* 0.35f, Screen.height* 0.35f), string.Empty, mySkin.customStyles [1]))
+					if (!showHelp && GUI.Button (new Rect ((SW/4 - Screen.height* 0.35f)/2, Screen.height * 0.55f, Screen.height* 0.35f, Screen.height* 0.35f), string.Empty, mySkin.customStyles [1]))
 					{
 
 						// Both flags are set together so that the level grid condition below
@@ -163,7 +163,7 @@ public class Menu : MonoBehaviour
 					}
 
 					// Games
-					if (GUI.Button (new Rect ((SW/4 - Screen.height * 0.2f)/2 + SW / 1.27f,( SH / 1.2f - Screen.height * 0.22f)/2, Screen.height * 0.2f, Screen.height * 0.2f), string.Empty, mySkin.customStyles [3]))
+					if (!showHelp && GUI.Button (new Rect ((SW/4 - Screen.height * 0.2f)/2 + SW / 1.27f,( SH / 1.2f - Screen.height * 0.22f)/2, Screen.height * 0.2f, Screen.height * 0.2f), string.Empty, mySkin.customStyles [3]))
 					{
 						Application.OpenURL ("https://play.google.com/store/apps/developer?id=Sample+Studio");
 						if (PlayerPrefs.GetString ("SoundOn") == "True")
@@ -175,7 +175,7 @@ public class Menu : MonoBehaviour
 					//sound
 					if (PlayerPrefs.GetString ("SoundOn") == "True")
 					{
-						if (GUI.Button (new Rect ((SW/4 - Screen.height * 0.2f)/2 + SW / 1.27f,( SH / 2 - Screen.height * 0.22f)/2 + SH / 2.5f, Screen.height * 0.2f, Screen.height * 0.2f), string.Empty, mySkin.customStyles [7]))
+						if (!showHelp && GUI.Button (new Rect ((SW/4 - Screen.height * 0.2f)/2 + SW / 1.27f,( SH / 2 - Screen.height * 0.22f)/2 + SH / 2.5f, Screen.height * 0.2f, Screen.height * 0.2f), string.Empty, mySkin.customStyles [7]))
 						{
 						
 							PlayerPrefs.SetString ("SoundOn", "False");
@@ -183,7 +183,7 @@ public class Menu : MonoBehaviour
 						}
 
 					} 
-					else if (GUI.Button (new Rect ((SW/4 - Screen.height * 0.2f)/2 + SW / 1.27f,( SH / 2 - Screen.height * 0.22f)/2 + SH / 2.5f, Screen.height * 0.2f, Screen.height * 0.2f), string.Empty, mySkin.customStyles [8]))
+					else if (!showHelp && GUI.Button (new Rect ((SW/4 - Screen.height * 0.2f)/2 + SW / 1.27f,( SH / 2 - Screen.height * 0.22f)/2 + SH / 2.5f, Screen.height * 0.2f, Screen.height * 0.2f), string.Empty, mySkin.customStyles [8]))
 					{
 						// The click plays before the preference changes, because SoundOn is still
 						// "False" at this point.
@@ -198,7 +198,7 @@ public class Menu : MonoBehaviour
 						showHelp = true;
 					}
 					// The help image is drawn after the menu buttons, so it covers them for the
-					// whole screen.
+					// whole screen, and while it shows they do nothing.
 					if (showHelp == yes)
 					{
 						GUI.DrawTexture (new Rect (0, 0, SW, SH), screenShot);

@@ -117,10 +117,10 @@ public class PlayerFire : MonoBehaviour {
 	[System.NonSerialized]
 	public static float rotationSpeed = 130f;
 	/// <summary>
-	/// Screen size is read once when the component is created. Later resolution or orientation
-	/// changes are not picked up.
+	/// Screen size is read once when the scene starts. Later resolution or orientation changes
+	/// are not picked up.
 	/// </summary>
-	float SW = Screen.width, SH = Screen.height;
+	float SW, SH;
 
 
 	public GUISkin guiSkin;
@@ -188,6 +188,8 @@ public class PlayerFire : MonoBehaviour {
 	
 	public void Start () {
 		
+		SW = Screen.width;
+		SH = Screen.height;
 		NextButton = false;
 
 		// These counters and flags are static and keep their values across Application.LoadLevel,
@@ -1281,6 +1283,8 @@ public class PlayerFire : MonoBehaviour {
 					GameObject effect3 = (GameObject)Instantiate(tankeffect, hit.point, transform.rotation);
 					Tank_Texture = true;
 					Destroy(effect3, 10);
+					// The disabled collider lets a second rocket pass through the dying tank.
+					hit.collider.enabled = false;
 					Destroy(hit.collider.gameObject, 1);
 					
 					// The tank body is destroyed after 1 s. TankHit runs at the same delay to add
@@ -1332,7 +1336,7 @@ public class PlayerFire : MonoBehaviour {
 			
 			
 			hit.collider.gameObject.animation["Daying_on_belt"].layer = 4;
-			hit.collider.animation["Daying_on_back"].speed = 0.4f;
+			hit.collider.animation["Daying_on_belt"].speed = 0.4f;
 			hit.collider.gameObject.animation.Play("Daying_on_belt");
 			
 			hit.collider.rigidbody.constraints = RigidbodyConstraints.FreezePosition | RigidbodyConstraints.FreezeRotationX |

@@ -97,6 +97,8 @@ public class PlayerProperties : MonoBehaviour
 		else
 		{
 			SPlayerRotation.SelWeapon = 2;
+            GunMachine.SetActive(true);
+		    GunTT.SetActive(false);
 		    PlayerPrefs.SetInt("SelectedGun",1);
 		    PlayerPrefs.Save();		
 		}	

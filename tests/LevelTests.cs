@@ -47,6 +47,7 @@ public class LevelTests : GameTest
 		Assert.Equal (29, fire.playerGunBurst);
 		Assert.False (enemy.GetComponent<CapsuleCollider> ().enabled);
 		Assert.True (enemy.animation.IsPlaying ("Daying_on_belt"));
+		Assert.Equal (0.4f, enemy.animation["Daying_on_belt"].speed);
 		Assert.Equal (1, PlayerFire.kill_Enemies);
 		Assert.True (Heard ("enemyDie1") && Count ("bloodEffect") == 2);
 		Fire ();
@@ -110,11 +111,16 @@ public class LevelTests : GameTest
 		fire.level[1].SetActive (true);
 		GameObject tank = GameObject.Find ("TankBody");
 		tank.transform.position = new Vector3 (0, 0, 5);
+		// Fired in the second half of a second, the next rocket is allowed before the tank is removed.
+		while (Time.time % 1 < 0.5f)
+			Frames (1);
 		Fire ();
 		Assert.Equal (5, fire.counterRL);
 		Assert.True (PlayerFire.Tank_Texture);
 		Assert.Equal (2, Count ("tankeffect"));
 		Assert.Equal (2, Count ("rlRocket"));
+		while (fire.counterRL == 5)
+			Fire ();
 		Wait (1.05f);
 		Assert.DoesNotContain (tank, Host.objects);
 		Assert.Equal (1, PlayerFire.Destroy_tanks);
@@ -353,6 +359,9 @@ public class LevelTests : GameTest
 		properties.loadPlayerProperties ();
 		Assert.Equal (fire.WEAPON_TT, fire.SelWeapon);
 		Assert.True (properties.GunTT.activeSelf);
+		PlayerPrefs.SetInt ("SelectedGun", 0);
+		properties.loadPlayerProperties ();
+		Assert.True (properties.GunMachine.activeSelf && !properties.GunTT.activeSelf);
 		PlayerPrefs.SetInt ("SelectedGun", 1);
 		properties.loadPlayerProperties ();
 		Assert.Equal (fire.WEAPON_GUN, fire.SelWeapon);

@@ -88,6 +88,8 @@ public class MenuTests : GameTest
 		Load (0);
 		Click (1150, 620);
 		Assert.True (Drew ("screenShot"));
+		Click (100, 500);
+		Assert.False (menu.ShowLevel);
 		Click (50, 50);
 		Assert.False (menu.showHelp);
 		Frames (1);

@@ -39,6 +39,8 @@ namespace UnityEngine
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour> ();
 		internal static readonly List<KeyValuePair<float, Object>> destroys = new List<KeyValuePair<float, Object>> ();
 		internal static int? pendingLevel;
+		// While a behaviour's constructor runs, as the player runs it when its scene loads, where the screen can't be read.
+		internal static bool constructing;
 		static readonly List<Scheduled> scheduled = new List<Scheduled> ();
 		static int frame;
 

@@ -58,7 +58,20 @@ namespace UnityEngine
 
 		public void SetActive (bool value) { activeSelf = value; }
 
-		public Component AddComponent (Type componentType) { return Attach ((Component)Activator.CreateInstance (componentType)); }
+		public Component AddComponent (Type componentType)
+		{
+			Component component;
+			Host.constructing = true;
+			try
+			{
+				component = (Component)Activator.CreateInstance (componentType);
+			}
+			finally
+			{
+				Host.constructing = false;
+			}
+			return Attach (component);
+		}
 
 		public T AddComponent<T> () where T : Component { return (T)AddComponent (typeof(T)); }
 
@@ -90,6 +103,7 @@ namespace UnityEngine
 			{
 				behaviour.started = false;
 				Host.behaviours.Add (behaviour);
+				Host.Call (behaviour, "Awake");
 			}
 			return component;
 		}

@@ -33,8 +33,15 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get { return 1280; } }
-		public static int height { get { return 720; } }
+		public static int width { get { return Size (1280); } }
+		public static int height { get { return Size (720); } }
+
+		static int Size (int pixels)
+		{
+			if (Host.constructing)
+				throw new InvalidOperationException ("the screen can't be read in a behaviour's constructor; read it in Awake or Start");
+			return pixels;
+		}
 	}
 
 	public struct Touch
