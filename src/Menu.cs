@@ -96,7 +96,6 @@ public class Menu : MonoBehaviour
 	public virtual void Update ()
 	{
 
-		bool yes = true;
 
 		// Escape opens or closes the quit dialog, but only while help is not showing.
 		if (Input.GetKeyDown (KeyCode.Escape)) 
@@ -110,12 +109,12 @@ public class Menu : MonoBehaviour
 		}
 		// PlayerFire.level_menu can be set from outside this class, so it forces the level grid
 		// open.
-		if (PlayerFire.level_menu == yes)
+		if (PlayerFire.level_menu)
 			ShowLevel = true;
 		// In the level grid this block runs after the one above in the same frame, so isQuit is
 		// toggled twice and ends unchanged. For example, false becomes true, then false again, and
 		// the player lands on the main menu without the quit dialog.
-		if (Input.GetKeyDown (KeyCode.Escape) && ShowLevel == yes) 
+		if (Input.GetKeyDown (KeyCode.Escape) && ShowLevel) 
 		{	
 			PlayerFire.level_menu = false;
 			ShowLevel = false;
@@ -134,7 +133,6 @@ public class Menu : MonoBehaviour
 	
 	public virtual void OnGUI ()
 	{
-		bool yes = true;
 		GUI.skin = mySkin;
 
 		// The main menu shows only when both level flags are clear; the level grid at the bottom
@@ -199,7 +197,7 @@ public class Menu : MonoBehaviour
 					}
 					// The help image is drawn after the menu buttons, so it covers them for the
 					// whole screen, and while it shows they do nothing.
-					if (showHelp == yes)
+					if (showHelp)
 					{
 						GUI.DrawTexture (new Rect (0, 0, SW, SH), screenShot);
 						if (GUI.Button (new Rect (SW*0.00001f, SH * 0.001f, SH * 0.18f, SH * 0.18f), string.Empty, mySkin.customStyles [14]))
@@ -224,7 +222,7 @@ public class Menu : MonoBehaviour
 					isQuit = false;
 			}
 		}
-		if (ShowLevel == yes && PlayerFire.level_menu == yes)
+		if (ShowLevel && PlayerFire.level_menu)
 		{
 			if (GUI.Button (new Rect (SW * 0.14f, SH * 0.20f, SH*0.22f, SH*0.22f), string.Empty, mySkin.customStyles [9]))
 			{
