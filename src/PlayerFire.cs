@@ -906,7 +906,6 @@ public class PlayerFire : MonoBehaviour {
 						// The player is moved onto Ignore Raycast before CameraJerk runs its
 						// raycast. The default raycast mask skips that layer, so the ray from the
 						// screen centre does not stop on this object's CharacterController.
-						gameObject.layer = 1;
 						gameObject.layer = LayerMask.NameToLayer("Ignore Raycast");
 						
 						StartCoroutine(CameraJerk());
@@ -918,7 +917,6 @@ public class PlayerFire : MonoBehaviour {
 				// is not playing. That animation's length sets the rate of fire.
 				if(SelWeapon == WEAPON_GUN && Time.time > timeReload && countReload >=0 && playerGunBurst > 0) {
 					if(!SPlayerProperties.GunMachine.animation.isPlaying) {
-						gameObject.layer = 1;
 						gameObject.layer = LayerMask.NameToLayer("Ignore Raycast");
 						StartCoroutine(CameraJerk()); 
 					}
@@ -1040,7 +1038,6 @@ public class PlayerFire : MonoBehaviour {
 			
 			
 			
-			gameObject.layer = 2;
 			gameObject.layer = LayerMask.NameToLayer("Default");
 
 
@@ -1328,7 +1325,6 @@ public class PlayerFire : MonoBehaviour {
 			audio.PlayOneShot(enemyDie1, 5);
 			
 			score = score + 10;
-			int AudioPlay = UnityEngine.Random.Range(0,2);
 			
 			kill_Enemies++;
 			if(PlayerPrefs.GetInt("Sound") == 0)
@@ -1365,7 +1361,6 @@ public class PlayerFire : MonoBehaviour {
 			audio.PlayOneShot(enemyDie1, 5);
 			
 			score = score + 10;
-			int AudioPlay = UnityEngine.Random.Range(0,2);
 			
 			kill_Enemies++;
 			
@@ -1476,8 +1471,8 @@ public class PlayerFire : MonoBehaviour {
 
 	//fired building has wood
 	public void BuildingFire(){
-		GameObject smoke = (GameObject)Instantiate(prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
-		GameObject fire = (GameObject)Instantiate(prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation);
+		Instantiate(prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
+		Instantiate(prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation);
 	}
 
 	public void ActivateNextZombiesCollection(){

@@ -76,11 +76,4 @@ namespace UnityEngine
 
 		public static Color red { get { return new Color (1, 0, 0, 1); } }
 	}
-
-	public static class Random
-	{
-		static readonly System.Random random = new System.Random ();
-
-		public static int Range (int min, int max) { return random.Next (min, max); }
-	}
 }
