@@ -83,20 +83,20 @@ public class PlayerProperties : MonoBehaviour
 		// branch, which stores 1 as the default choice.
 		if(PlayerPrefs.GetInt("SelectedGun") == 2 )
 		{
-			// Stored gun 2 maps to SelWeapon 1 and stored gun 1 to SelWeapon 2; the numbering is
-			// inverted between preferences and PlayerFire.
-			SPlayerRotation.SelWeapon = 1;
+			// Stored gun 2 maps to WEAPON_TT (1) and stored gun 1 to WEAPON_GUN (2); the numbering
+			// is inverted between preferences and PlayerFire.
+			SPlayerRotation.SelWeapon = SPlayerRotation.WEAPON_TT;
 			GunTT.SetActive(true);
 		}
 		else if(PlayerPrefs.GetInt("SelectedGun") == 1 )
 		{
-			SPlayerRotation.SelWeapon = 2;
+			SPlayerRotation.SelWeapon = SPlayerRotation.WEAPON_GUN;
             GunMachine.SetActive(true);
 		    GunTT.SetActive(false);				
 		}
 		else
 		{
-			SPlayerRotation.SelWeapon = 2;
+			SPlayerRotation.SelWeapon = SPlayerRotation.WEAPON_GUN;
             GunMachine.SetActive(true);
 		    GunTT.SetActive(false);
 		    PlayerPrefs.SetInt("SelectedGun",1);
