@@ -12,7 +12,7 @@ public class PlayerFire : MonoBehaviour {
 	public GameObject gunFireFlamePos;
 	public GameObject gunFireFlame;
 
-	private GameObject prefebRL;
+	private GameObject firedRocket;
 
 	public object y;
 	public object x;
@@ -1052,10 +1052,10 @@ public class PlayerFire : MonoBehaviour {
 			rocket.rigidbody.isKinematic = false;
 			counterRL --;
 			prefebRLPartical.gameObject.SetActive(true);
-			prefebRL = (GameObject)Instantiate(rlRocket, rlRocket.transform.position,rlRocket.transform.rotation);
+			firedRocket = (GameObject)Instantiate(rlRocket, rlRocket.transform.position,rlRocket.transform.rotation);
 			// The force is given in this object's local space and turned into world space, so most
 			// of it (5000) points forward along this object's z axis.
-			prefebRL.rigidbody.AddForce(transform.TransformDirection(new Vector3(-75,75,5000)));
+			firedRocket.rigidbody.AddForce(transform.TransformDirection(new Vector3(-75,75,5000)));
 
 			
 
